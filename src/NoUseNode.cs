@@ -1,0 +1,22 @@
+/// <summary>
+/// Placeholder step that finishes as soon as it starts.
+/// </summary>
+public class NoUseNode : MissionNode
+{
+    public override void MissionInit()
+    {
+        base.MissionInit();
+    }
+
+    public override void MissionStart()
+    {
+        base.MissionStart();
+        MissionComplete();
+
+    }
+
+    public override void MissionComplete()
+    {
+        base.MissionComplete();
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Logs each collider that enters this trigger.
+/// </summary>
+public class triggrttrrtrt : MonoBehaviour
+{
+     void OnTriggerEnter(Collider other)
+    {
+        Debug.Log("hhhhhh");
+    }
+}
