@@ -71,16 +71,15 @@ public class ChangeImage : MonoBehaviour
         _image = GetComponent<Image>();
         if (!_image)
         {
-            // The new Image is not stored in _image, so it stays null and sprite swaps are skipped
-            // this run.
-            gameObject.AddComponent<Image>();
+            _image = gameObject.AddComponent<Image>();
         }
 
         button= GetComponent<Button>();
         if (!button)
         {
-            gameObject.AddComponent<Button>();
+            button = gameObject.AddComponent<Button>();
         }
+        button.onClick.AddListener(() => ClickEvent.Invoke());
         if (!UiAnimation)
             UiAnimation = GetComponent<UITween>();
     }

@@ -20,9 +20,8 @@ public class StuntTrigger : MonoBehaviour
         {
             StuntDetector.single.AddStunts(stuntName, gameObject,keepTime);
         }
-        // This check sits outside the Player tag test, so any collider entering starts the slow at
-        // 0.5.
-        if (slowMode)
+        // Only the Player's entry starts the slow at 0.5.
+        if (slowMode && other.gameObject.tag == "Player")
         {
             StuntDetector.single.StarSlow(0.5f);
         }

@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// Mission step that spawns waiting people, then drops goodNumber + 1 supply items once the player
+/// Mission step that spawns waiting people, then drops goodNumber supply items once the player
 /// parks.
 /// </summary>
 public class Task_ThrowGoods : MissionNode
@@ -129,15 +129,15 @@ public class Task_ThrowGoods : MissionNode
         // Control and the timer come back at once, while the drops continue in the background.
         CarParkGameRule.single.userCar.GetComponent<Helicopter>().isCanUse = true;
         CarParkGameRule.single.decreaseTime = true;
-        // Completion comes after goodNumber seconds. With goodNumber 3, Throw drops at 0, 1, 2 and
-        // 3 seconds, so completion at 3 s races the last drop.
+        // Completion comes after goodNumber seconds. With goodNumber 3, Throw drops at 0, 1 and 2
+        // seconds, so every drop is made before completion at 3 s.
         Invoke("MissionComplete", goodNumber * 1);
     }
 
     IEnumerator Throw()
     {
-        // ">= 0" runs goodNumber + 1 times, and the loop counts goodNumber itself down to -1.
-        while (goodNumber >= 0)
+        // Runs goodNumber times; the loop counts goodNumber itself down to 0.
+        while (goodNumber > 0)
         {
             // Each item spawns at the helicopter's current position, so it follows the helicopter
             // between drops.

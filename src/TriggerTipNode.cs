@@ -2,7 +2,8 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// Like TipNode, but the tip only shows if areaTrigger already has hits when Update first runs.
+/// Like TipNode, but the tip shows the first time the player is in areaTrigger while the step is
+/// active.
 /// </summary>
 public class TriggerTipNode : MissionNode
 {
@@ -41,12 +42,11 @@ public class TriggerTipNode : MissionNode
 
     private void Update()
     {
-        // The trigger is checked on one frame only; a hit that comes later never shows the tip.
-        if (DoOnce)
+        if (DoOnce && isActive)
         {
-            DoOnce = false;
             if(areaTrigger.hitCount>0)
             {
+                DoOnce = false;
                 Invoke("ShowTip", delayTime);
             }
         }

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// A parking spot's ground: succeeds while all four wheels of the car stand on it.
+/// </summary>
+public class ParkCarArea : MonoBehaviour
+{
+    public int wheelCount;
+    public bool succeed;
+
+    void OnWheelHitEnter()
+    {
+        wheelCount++;
+        succeed = wheelCount >= 4;
+    }
+
+    void OnWheelHitExit()
+    {
+        wheelCount--;
+        succeed = wheelCount >= 4;
+    }
+}
