@@ -6,17 +6,15 @@ using UnityEngine;
 public class ParkCarArea : MonoBehaviour
 {
     public int wheelCount;
-    public bool succeed;
+    public bool succeed => wheelCount >= 4;
 
     void OnWheelHitEnter()
     {
         wheelCount++;
-        succeed = wheelCount >= 4;
     }
 
     void OnWheelHitExit()
     {
         wheelCount--;
-        succeed = wheelCount >= 4;
     }
 }

@@ -64,9 +64,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in Host.scene.ToArray())
-                if (go.activeInHierarchy && go.GetComponent<T>() != null) return go.GetComponent<T>();
-            return null;
+            return Host.scene.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<T>()).FirstOrDefault(found => found != null);
         }
     }
 
