@@ -130,10 +130,10 @@ public class GroundTests
     }
 
     [Fact]
-    public void triggrttrrtrt_logs_each_collider_that_enters()
+    public void TriggerLogger_logs_each_collider_that_enters()
     {
         Level.New();
-        triggrttrrtrt trigger = Level.Add<triggrttrrtrt>("Trigger");
+        TriggerLogger trigger = Level.Add<TriggerLogger>("Trigger");
         Level.Begin();
         StringWriter log = new StringWriter();
         Console.SetOut(log);

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Logs each collider that enters this trigger.
 /// </summary>
-public class triggrttrrtrt : MonoBehaviour
+public class TriggerLogger : MonoBehaviour
 {
      void OnTriggerEnter(Collider other)
     {
