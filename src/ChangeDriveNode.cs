@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using DG.Tweening;
-using System.IO;
 using Missions.Events;
-using DriveType = Missions.Events.DriveType;
 /// <summary>
 /// Mission step that switches the player to car or plane on start and then completes at once.
 /// </summary>
