@@ -10,8 +10,7 @@ public class ChangeImage : MonoBehaviour
     public string TypeName;
 
     /// <summary>
-    /// Static registry shared by all instances; entries are only added, never removed, so destroyed
-    /// images stay listed.
+    /// Static registry shared by all instances; each image leaves its group when destroyed.
     /// </summary>
     private static Dictionary<string, List<ChangeImage>> allChangeImage = new Dictionary<string, List<ChangeImage>>();
     public static void AddChangeImage(string typename,ChangeImage changeImage)
@@ -90,6 +89,13 @@ public class ChangeImage : MonoBehaviour
     public void AddToGroupChangeImage()
     {
         AddChangeImage(TypeName, this);
+    }
+    private void OnDestroy()
+    {
+        if (allChangeImage.ContainsKey(TypeName))
+        {
+            allChangeImage[TypeName].Remove(this);
+        }
     }
     /// <summary>
     /// Calls matching the current state do nothing, so Show or Hide only plays on a real change.

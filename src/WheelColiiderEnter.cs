@@ -32,7 +32,8 @@ public class WheelColiiderEnter : MonoBehaviour {
 			// one in the same frame.
 			if(target!=hit.collider.gameObject)
 			{
-				target.SendMessage ("OnWheelHitExit", SendMessageOptions.DontRequireReceiver);
+				if(hasHit)
+					target.SendMessage ("OnWheelHitExit", SendMessageOptions.DontRequireReceiver);
 				target = hit.collider.gameObject;
 				hasHit=false;
 			}
